@@ -18,11 +18,11 @@ namespace RENBEMEX.Zeus.ExtraClasses
         static clsFilePath()
         {
             string strPath = Assembly.GetExecutingAssembly().Location;
-            int i = strPath.LastIndexOf("\\");
+            int i = strPath.LastIndexOf(Path.DirectorySeparatorChar);
             strPath = strPath.Substring(0,i);
-            i = strPath.LastIndexOf("\\");
+            i = strPath.LastIndexOf(Path.DirectorySeparatorChar);
             strPath = strPath.Substring(0, i);
-            i = strPath.LastIndexOf("\\");
+            i = strPath.LastIndexOf(Path.DirectorySeparatorChar);
             string strFolder = strPath.Substring(i + 1);
             XElement xele = XElement.Load(strPath + "\\XML\\SetUpFile.xml");
             // File names are upper-cased so lookups ignore case; a name listed twice makes Add

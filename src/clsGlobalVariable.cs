@@ -223,5 +223,12 @@ namespace RENBEMEX.Zeus.ExtraClasses {
             LakhCrore = 1,
             BillionMillion = 2
         }
+
+        public enum enColIndex {
+            intDateTime,
+            intTime,
+            intBroadCastTime,
+            intCreation_Time
+        }
     }
 }
