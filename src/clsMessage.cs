@@ -131,7 +131,7 @@ namespace RENBEMEX.Zeus.ExtraClasses
                         strColumns = Convert.ToString(dr["ServerName"]);
                         count++;
                     }
-                    else if (!(strColumns.Contains(Convert.ToString(dr["ServerName"]))))
+                    else if (!strColumns.Split(new[] { strColSep }, StringSplitOptions.None).Contains(Convert.ToString(dr["ServerName"])))
                     {
                         strColumns = strColumns + strColSep + Convert.ToString(dr["ServerName"]);
                         count++;
