@@ -37,10 +37,10 @@ namespace RENBEMEX.Zeus.ExtraClasses
             string strPathtemp = strPath;
 
             strPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            // Falls back to HOMEPATH\My Documents when the personal folder does not exist.
+            // Falls back to HOMEDRIVE HOMEPATH\My Documents when the personal folder does not exist.
             if (!Directory.Exists(strPath))
             {
-                strPath = Environment.GetEnvironmentVariable("HOMEPATH") + "\\My Documents";
+                strPath = Environment.GetEnvironmentVariable("HOMEDRIVE") + Environment.GetEnvironmentVariable("HOMEPATH") + "\\My Documents";
             }
             strPath = strPath + @"\" + strFolder;
 

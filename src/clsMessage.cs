@@ -151,7 +151,7 @@ namespace RENBEMEX.Zeus.ExtraClasses
                         intRecCount = 0;
                     }
 
-                    if (strDataRow == string.Empty)
+                    if (intRecCount == 0)
                     {
                         strDataRow = Convert.ToString(dr["FieldValue"]);
                         intRecCount++;
@@ -163,7 +163,7 @@ namespace RENBEMEX.Zeus.ExtraClasses
                     }
                 }
                 // Flushes the last row, which the loop leaves open.
-                if (strDataRow != string.Empty)
+                if (intRecCount != 0)
                 {
                     arrDts.Add(strDataRow);
                     strDataRow = string.Empty;

@@ -36,6 +36,10 @@ namespace RENBEMEX.Zeus.ExtraClasses.Tests
 
             string strTail = "|" + clsInitialInfo.UserID + "|111|M1[/D]";
             Assert.Equal("[MSG][C]CON|CO|zsender|zmsgid|T[/C][D]1|2" + strTail + "[D]3|4" + strTail + "[/MSG]", msgs.Single());
+
+            // A blank value at the start of a row still takes its column.
+            msgs = clsMessage.GetQMsgStringForMultipleRows(Rows("M1", strCON, "", "M1", strCO, "2", "M1", strCON, "3", "M1", strCO, "4"));
+            Assert.Equal("[MSG][C]CON|CO|zsender|zmsgid|T[/C][D]|2" + strTail + "[D]3|4" + strTail + "[/MSG]", msgs.Single());
         }
     }
 }
