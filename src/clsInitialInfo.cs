@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using System.Linq;
 using System.Xml.Linq;
 using System.Configuration;
 using System.Data;
-using System.Collections.Generic;
-using System.Linq;
 using System.Linq.Expressions;
 using System.IO;
 using System.Net;
@@ -56,7 +53,7 @@ namespace RENBEMEX.Zeus.ExtraClasses
         public static bool ShowAllClientDisplay = true;
         #endregion
 
-        #region Calue From Configuration File
+        #region Value From Configuration File
 
         private static int isSinglePortServer;
         private static string dbIPAddress;
