@@ -579,7 +579,7 @@ namespace RENBEMEX.Zeus.ExtraClasses
         {
             switch (clsGlobalVariable.NumericDisplayMode)
             { 
-                case 0:
+                case (int)clsGlobalVariable.enNumericDisplay.Default:
                     double dbl = double.Parse(value);
                     if (dbl != 0)
                     {
@@ -612,7 +612,7 @@ namespace RENBEMEX.Zeus.ExtraClasses
                     else
                         return "";
 
-                case 1:
+                case (int)clsGlobalVariable.enNumericDisplay.LakhCrore:
                     double val = double.Parse(value);
                     
                     if (val != 0)
@@ -646,7 +646,7 @@ namespace RENBEMEX.Zeus.ExtraClasses
                     }
                     else
                         return "";
-                case 2:
+                case (int)clsGlobalVariable.enNumericDisplay.BillionMillion:
                     double vval = double.Parse(value);
                     if (vval != 0)
                     {
