@@ -27,14 +27,14 @@ namespace RENBEMEX.Zeus.ExtraClasses
             XElement xele = XElement.Load(strPath + "\\XML\\SetUpFile.xml");
             // File names are upper-cased so lookups ignore case; a name listed twice makes Add
             // throw and the type fails to load.
-            var ver = (from c in xele.Descendants("XMLFile") select c.Attribute("FileName").Value.ToUpper()).ToList();
+            var lstFileNames = (from c in xele.Descendants("XMLFile") select c.Attribute("FileName").Value.ToUpper()).ToList();
             dictFilePath = new Dictionary<string, string>();
-            foreach (var v in ver)
+            foreach (var strFileName in lstFileNames)
             {
-                    dictFilePath.Add(v, strPath);
+                    dictFilePath.Add(strFileName, strPath);
             }
 
-            string strPathtemp = strPath;
+            string strOriginalPath = strPath;
 
             strPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             // Falls back to HOMEDRIVE HOMEPATH\My Documents when the personal folder does not exist.
@@ -45,7 +45,7 @@ namespace RENBEMEX.Zeus.ExtraClasses
             strPath = strPath + @"\" + strFolder;
 
             dictFilePath.Add("LOCAL_PATH", strPath);
-            dictFilePath.Add("ORIGINAL_PATH", strPathtemp);
+            dictFilePath.Add("ORIGINAL_PATH", strOriginalPath);
         }
 
         /// <summary>
@@ -83,11 +83,11 @@ namespace RENBEMEX.Zeus.ExtraClasses
         {
             pstrFileName = pstrFileName.Replace("//", "/");
             pstrFileName = pstrFileName.Replace(@"\", "/");
-            string _pstrFileName = pstrFileName.Split('/')[2].Trim().ToUpper();
+            string strFileName = pstrFileName.Split('/')[2].Trim().ToUpper();
 
             string value = null;
 
-            dictFilePath.TryGetValue(_pstrFileName, out value);
+            dictFilePath.TryGetValue(strFileName, out value);
             if (value != null)
             {
                 return  value + pstrFileName;

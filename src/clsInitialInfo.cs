@@ -30,9 +30,9 @@ namespace RENBEMEX.Zeus.ExtraClasses
         private static Dictionary<double, string> dictNumeric = null;
 
         public static string SetupName = string.Empty;
-        private static long userid;
-        private static string process;
-        private static string client;
+        private static long userID;
+        private static string processID;
+        private static string clientID;
 
         static clsInitialInfo()
         {
@@ -165,8 +165,8 @@ namespace RENBEMEX.Zeus.ExtraClasses
 
         public static string ProcessID
         {
-            get { return process; }
-            set { process = value; }
+            get { return processID; }
+            set { processID = value; }
         }
 
         public static string ProcessName
@@ -189,11 +189,11 @@ namespace RENBEMEX.Zeus.ExtraClasses
 
         public static string ClientID
         {
-            get { return client; }
+            get { return clientID; }
             set
             {
-                client = value;
-                if (client.ToUpper() == "SADMIN")
+                clientID = value;
+                if (clientID.ToUpper() == "SADMIN")
                     IsSADMIN = true;
             }
         }       
@@ -212,8 +212,8 @@ namespace RENBEMEX.Zeus.ExtraClasses
 
         public static long UserID
         {
-            get { return userid; }
-            set { userid = value; }
+            get { return userID; }
+            set { userID = value; }
         }
 
         public static string DealerCode
@@ -476,16 +476,16 @@ namespace RENBEMEX.Zeus.ExtraClasses
                 string strDBUserName = arrConnection[0];
                 DBUserName = strDBUserName.Split('=')[1];
 
-                string str2Encrypt = arrConnection[1].Split('=')[1];
+                string strEncrypted = arrConnection[1].Split('=')[1];
 
                 int i;
-                byte[] EncString = new byte[str2Encrypt.Split(',').Count()];
+                byte[] EncString = new byte[strEncrypted.Split(',').Count()];
 
-                for (i = 0; i < str2Encrypt.Split(',').Count(); i++)
+                for (i = 0; i < strEncrypted.Split(',').Count(); i++)
                 {
                     byte num = 0;
 
-                    if (byte.TryParse(str2Encrypt.Split(',')[i], out num))
+                    if (byte.TryParse(strEncrypted.Split(',')[i], out num))
                         EncString[i] = num;
                 }
 
@@ -568,10 +568,10 @@ namespace RENBEMEX.Zeus.ExtraClasses
         public static string GetLUT()
         {
             DateTime sDate = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Local);
-            long lngLocalTimeInMilliSeconds = (long)(DateTime.Now - sDate).TotalSeconds;
+            long lngLocalTimeInSeconds = (long)(DateTime.Now - sDate).TotalSeconds;
             if (clsGlobalVariable.TmeOffset != 0)
-                lngLocalTimeInMilliSeconds = lngLocalTimeInMilliSeconds + clsGlobalVariable.TmeOffset;
-            string sKey = lngLocalTimeInMilliSeconds.ToString();
+                lngLocalTimeInSeconds = lngLocalTimeInSeconds + clsGlobalVariable.TmeOffset;
+            string sKey = lngLocalTimeInSeconds.ToString();
             return sKey;
         }
 

@@ -190,11 +190,11 @@ namespace RENBEMEX.Zeus.ExtraClasses
         public static string GetFormatedMsgForMultipleRows(string strColumns, ArrayList strArrData)
         {
             // Header first, then each data row wrapped in the data markers, in list order.
-            string strColumn = strColStart + strColumns + strColEnd;
+            string strMsg = strColStart + strColumns + strColEnd;
 
             for (int i = 0; i < strArrData.Count; i++)
             {
-                strColumn = strColumn + strDataStart + strArrData[i] + strDataEnd;
+                strMsg = strMsg + strDataStart + strArrData[i] + strDataEnd;
             }
 
             string[] aStart = strNodeStart.Split('|');
@@ -204,10 +204,10 @@ namespace RENBEMEX.Zeus.ExtraClasses
             // outermost; NodeEnd must have at least as many parts as NodeStart.
             for (int i = aStart.Length - 1; i >= 0; i--)
             {
-                strColumn = aStart[i] + strColumn + aEnd[i];
+                strMsg = aStart[i] + strMsg + aEnd[i];
             }
 
-            return strColumn;
+            return strMsg;
         }
         /// <summary>
         /// Returns an empty string on any failure, such as unset node markers, so callers get no
@@ -217,17 +217,17 @@ namespace RENBEMEX.Zeus.ExtraClasses
         {
             try
             {
-                string strColumn = strColStart + strColumns + strColEnd + strDataStart + strData + strDataEnd;
+                string strMsg = strColStart + strColumns + strColEnd + strDataStart + strData + strDataEnd;
 
                 string[] aStart = strNodeStart.Split('|');
                 string[] aEnd = strNodeEnd.Split('|');
 
                 for (int i = aStart.Length - 1; i >= 0; i--)
                 {
-                    strColumn = aStart[i] + strColumn + aEnd[i];
+                    strMsg = aStart[i] + strMsg + aEnd[i];
                 }
 
-                return strColumn;
+                return strMsg;
             }
             catch (Exception)
             {
