@@ -50,7 +50,7 @@ namespace RENBEMEX.Zeus.ExtraClasses
                       where ((string)T.Attribute("Name")).Equals(strExpression)
                       select T.Attribute("Exp");
 
-            return xttrOpt.First().Value.ToString();
+            return xttrOpt.First().Value;
         }
     }
 

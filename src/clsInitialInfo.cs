@@ -473,8 +473,7 @@ namespace RENBEMEX.Zeus.ExtraClasses
                 string strConnection = xele.Descendants("Connection").Attributes("string").First().Value;
                 string[] arrConnection = strConnection.Split(';');
 
-                string strDBUserName = arrConnection[0];
-                DBUserName = strDBUserName.Split('=')[1];
+                DBUserName = arrConnection[0].Split('=')[1];
 
                 string strEncrypted = arrConnection[1].Split('=')[1];
 
@@ -489,14 +488,11 @@ namespace RENBEMEX.Zeus.ExtraClasses
                         EncString[i] = num;
                 }
 
-                string strDBPassword = Decrypt(EncString);
-                DBPassWord = strDBPassword;
+                DBPassWord = Decrypt(EncString);
 
-                string strDBIPAddress = arrConnection[2];
-                DBIPAddress = strDBIPAddress.Split('=')[1];
+                DBIPAddress = arrConnection[2].Split('=')[1];
 
-                string strDBNameName = arrConnection[3];
-                DBName = strDBNameName.Split('=')[1];
+                DBName = arrConnection[3].Split('=')[1];
 
              
                 clsFilter.intUserID = UserID;
@@ -505,7 +501,7 @@ namespace RENBEMEX.Zeus.ExtraClasses
                 OLDUserID = Convert.ToInt64(xele.Element("Login").Attribute("PreviousUserId").Value);
                 IdentifyUserRole();
                 int intSysCr;
-                int.TryParse(xele.Element("Login").Attribute("ZeusSystemCurrencyId").Value.ToString(), out intSysCr);
+                int.TryParse(xele.Element("Login").Attribute("ZeusSystemCurrencyId").Value, out intSysCr);
                 UserSystemCurrencyID = intSysCr;
                 int intDisCr;
                 int.TryParse(xele.Element("Login").Attribute("ZeusCurrencyPairId").Value, out intDisCr);
@@ -514,7 +510,7 @@ namespace RENBEMEX.Zeus.ExtraClasses
                 AdminNameList = xele.Descendants("Admin").Attributes("AdminName").First().Value.Split('|').ToList<string>();
                 AdminIDList = xele.Descendants("Admin").Attributes("AdminID").First().Value.Split('|').ToList<string>();
 
-                LoginMode = xele.Element("LoginMode").Attribute("Mode").Value.ToString();
+                LoginMode = xele.Element("LoginMode").Attribute("Mode").Value;
                 
                 // ---------------- Preference settings --------------
                 XElement xelePreference =XElement.Load(clsFilePath.GetZestFolderPath("//XML//ProjectPreferenceSettings.xml"));
@@ -571,8 +567,7 @@ namespace RENBEMEX.Zeus.ExtraClasses
             long lngLocalTimeInSeconds = (long)(DateTime.Now - sDate).TotalSeconds;
             if (clsGlobalVariable.TmeOffset != 0)
                 lngLocalTimeInSeconds = lngLocalTimeInSeconds + clsGlobalVariable.TmeOffset;
-            string sKey = lngLocalTimeInSeconds.ToString();
-            return sKey;
+            return lngLocalTimeInSeconds.ToString();
         }
 
         public static string GenerateNumericDisplay(string value)
@@ -742,8 +737,7 @@ namespace RENBEMEX.Zeus.ExtraClasses
             DAR.Y = Convert.ToDouble(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height);
 
             int gretestDivisor = GetGreatestCommonDivisor(Convert.ToInt32(DAR.X), Convert.ToInt32(DAR.Y));
-            Point pResult = new Point(DAR.X / gretestDivisor, DAR.Y / gretestDivisor);
-            return pResult;
+            return new Point(DAR.X / gretestDivisor, DAR.Y / gretestDivisor);
         }
     }
 }

@@ -118,7 +118,6 @@ namespace RENBEMEX.Zeus.ExtraClasses
                 string strColumns = string.Empty;
                 string strDataRow = string.Empty;
                 ArrayList arrDts = new ArrayList();
-                string UserSys = string.Empty;
                 int intRecCount = 0;
                 int count = 0;
                 bool isRowRepeated = false;
@@ -175,7 +174,7 @@ namespace RENBEMEX.Zeus.ExtraClasses
                 {
                     // Each row gets the same sender, id and key suffix so every row matches the
                     // extended header.
-                    arrDts[i] = arrDts[i] + "|" + clsInitialInfo.UserID + "|" + 111 + '|' + dtg.Key;
+                    arrDts[i] = arrDts[i] + "|" + clsInitialInfo.UserID + "|111|" + dtg.Key;
                 }
 
                 strColumns += "|zsender|zmsgid|T";
